@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+public class ButtonChoose : MonoBehaviour,IPointerDownHandler,IPointerUpHandler {
+    public Sprite down;
+    public Sprite up;
+    AudioSource A;
+    // Use this for initialization
+    void Start () {
+        A = GetComponent<AudioSource>();
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    public void OnPointerDown(PointerEventData eventData )
+    {
+        GetComponent<Image>().sprite = down;
+        if (PlayerPrefs.GetInt("PlayerIsMute")==0)
+        {
+            A.Play();
+        }
+       
+    }
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        GetComponent<Image>().sprite = up;
+    }
+}

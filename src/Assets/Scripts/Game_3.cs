@@ -1,0 +1,6 @@
+using UnityEngine.UI;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class Game_3 : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlaySelfAnim : MonoBehaviour {
+	void Start () {
+        GetComponent<Animation>().Play();
+	}
+	
+}
