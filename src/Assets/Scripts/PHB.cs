@@ -77,6 +77,7 @@ public class PHB : MonoBehaviour
 
     public void ChaRu(int n)
     {
+        init();
         if (n > PlayerPrefs.GetInt("NUM_8"))
         {
             PlayerPrefs.SetInt("NUM_8", n);

@@ -24,7 +24,7 @@ public class Ctrl : MonoBehaviour {
     }
   
     void Start() {
-
+        MakeFSM();
     }
 
     void Update() {

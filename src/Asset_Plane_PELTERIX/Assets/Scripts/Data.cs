@@ -74,13 +74,13 @@ public class Data3 : MonoBehaviour
     private void  Update()        
     {
         PauseText();
-        if (PlayerPrefs.GetInt("StarSpeed") < 9)
+        if (PlayerPrefs.GetInt("HitBlockSpeed") < 9)
         {
             Time60 -= Time.deltaTime;
             if (Time60 < 0)
             {
                 Time60 =90f;
-                PlayerPrefs.SetInt("StarSpeed", PlayerPrefs.GetInt("StarSpeed") + 1);
+                PlayerPrefs.SetInt("HitBlockSpeed", PlayerPrefs.GetInt("HitBlockSpeed") + 1);
                 SetSpeed();
             }
         }
@@ -221,8 +221,8 @@ public class Data3 : MonoBehaviour
 
     public void SetSpeed()
     {
-        Speedgewei.sprite = Num[PlayerPrefs.GetInt("StarSpeed") % 10];
-        Speedshiwei.sprite = Num[PlayerPrefs.GetInt("StarSpeed") / 10 % 10];
+        Speedgewei.sprite = Num[PlayerPrefs.GetInt("HitBlockSpeed") % 10];
+        Speedshiwei.sprite = Num[PlayerPrefs.GetInt("HitBlockSpeed") / 10 % 10];
     }
     public void PauseText()
     {
