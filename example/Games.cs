@@ -51,19 +51,20 @@ public static partial class Scenes
         gm.Parent = Go("Parent");
         var pieces = new Dictionary<string, (float, float)[]>
         {
-            ["I"] = new (float, float)[] { (-1, 0), (0, 0), (1, 0), (2, 0) },
-            ["O"] = new (float, float)[] { (0, 0), (1, 0), (0, -1), (1, -1) },
+            ["I"] = new (float, float)[] { (-1, -1), (0, -1), (1, -1), (2, -1) },
+            ["O"] = new (float, float)[] { (1, 0), (0, 0), (0, -1), (1, -1) },
             ["T"] = new (float, float)[] { (-1, 0), (0, 0), (1, 0), (0, -1) },
-            ["S"] = new (float, float)[] { (0, 0), (1, 0), (-1, -1), (0, -1) },
+            ["S"] = new (float, float)[] { (1, 0), (0, 0), (-1, -1), (0, -1) },
             ["Z"] = new (float, float)[] { (-1, 0), (0, 0), (0, -1), (1, -1) },
             ["L"] = new (float, float)[] { (-1, 0), (0, 0), (1, 0), (-1, -1) },
             ["J"] = new (float, float)[] { (-1, 0), (0, 0), (1, 0), (1, -1) },
         };
+        // Each turns round its second block, A.
         gm.AllShape = pieces.Select(p =>
         {
             GameObject piece = Prefab(p.Key, 4, 20);
             Cells(piece.transform, "Block", p.Value);
-            Go("A", piece.transform);
+            Go("A", piece.transform, p.Value[1].Item1, p.Value[1].Item2);
             Shape s = Add<Shape>(piece);
             s.spri = surprise;
             return s;

@@ -34,7 +34,7 @@ public static partial class Scenes
         Transform tank = Go("Tank", c.Game4.transform, 5, 15).transform;
         Cells(tank, null, (0, 1), (-1, 0), (0, 0), (1, 0), (-1, -1), (1, -1));
         Box(tank.gameObject, 3, 3);
-        D_Bull_choose bullet = Add<D_Bull_choose>(Cell(c.Game4.transform, 5, 13, null, true, "D_Bull_choose"));
+        D_Bull_choose bullet = Add<D_Bull_choose>(Cell(c.Game4.transform, 5, 14, null, true, "D_Bull_choose"));
         bullet.bom = Go("bom", c.Game4.transform, 5, 14, null, false);
         Cells(bullet.bom.transform, null, (-1, 1), (1, 1), (-1, -1), (1, -1));
 
