@@ -58,3 +58,23 @@ public static class Play
 
     public static bool Playing(string name) { return Host.Screen().Split('\n').Last().Contains(name); }
 }
+
+public static class Road
+{
+    // Seeds for the cars' lanes: 6 sends the first seven down the right lane, 9 the first six down the left.
+    public const int Right = 6, Left = 9;
+
+    public static float PlayerX { get { return UnityEngine.GameObject.Find("Player").transform.position.x; } }
+
+    // Drives as a player would: keeps out of the lane of the nearest car ahead.
+    public static void Drive(float seconds)
+    {
+        for (float t = 0; t < seconds; t += 0.1f)
+        {
+            var ahead = Engine.Objects.Where(o => o.tag == "Enemy" && o.transform.position.y > -0.5f)
+                .OrderBy(o => o.transform.position.y).FirstOrDefault();
+            if (ahead != null && ahead.transform.position.x == PlayerX) Play.Do(PlayerX == 3 ? "click Right" : "click Left");
+            Play.Do("wait 0.1");
+        }
+    }
+}
