@@ -34,6 +34,15 @@ public static class Play
         Do("click Start", "wait 0.04");
     }
 
+    // Plays frames until the condition holds, for at most the given seconds; says whether it came.
+    public static bool Until(System.Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += Host.FrameLength) Do("wait 0.02");
+        return done();
+    }
+
+    public static int Tagged(string tag) { return Engine.Objects.Count(o => o.tag == tag); }
+
     public static int Scene { get { return Engine.SceneIndex; } }
 
     public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }

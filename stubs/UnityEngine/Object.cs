@@ -12,7 +12,7 @@ namespace UnityEngine
 
     public class Object
     {
-        public string name;
+        public virtual string name { get; set; }
         internal bool destroyed, dying;
 
         // A destroyed object equals null, as in Unity.
@@ -184,7 +184,8 @@ namespace UnityEngine
     public class Component : Object
     {
         internal GameObject owner;
-        public GameObject gameObject { get { return owner; } internal set { owner = value; name = value.name; } }
+        public GameObject gameObject { get { return owner; } internal set { owner = value; } }
+        public override string name { get { return owner.name; } set { owner.name = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
