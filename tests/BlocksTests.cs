@@ -183,4 +183,20 @@ public class BlocksTests
         Do("click Start", "wait 0.1", "click Left");
         Assert.True(At(3, 19) && At(6, 19));
     }
+
+    [Fact]
+    public void NineQuickTurnsKeepTheNextPieceAndPlaySprAtGameOverEightDoNot()
+    {
+        foreach (int taps in new[] { 8, 9 })
+        {
+            Game(1, seed: 1);
+            for (int i = 0; i < taps; i++) Do("click Rotate");
+            Do("click Start", "wait 0.1", "click Up", "wait 0.5");
+            Assert.Equal(taps == 9 ? "I" : "S", Sprite("NextShape"));
+            Fallen((4, 17));
+            Do("wait 2.5");
+            Assert.True(Data.Instance.isOver);
+            Assert.Equal(taps == 9, Playing("spr"));
+        }
+    }
 }

@@ -85,6 +85,7 @@ public class Data : MonoBehaviour
         }
         if (index999 == 9 && spri == false)
         {
+            spri = true;
         }
         Pushing();
         ShowScore(Score);
