@@ -8,6 +8,8 @@ public static partial class Scenes
 {
     static readonly (float, float)[] TankCells = { (0, 1), (-1, 0), (0, 0), (1, 0), (-1, -1), (1, -1) };
     static readonly (float, float)[] BoomCells = { (-1, 1), (1, 1), (0, 0), (-1, -1), (1, -1) };
+    // The tank battle's explosion: boom places its bottom-left cell.
+    static readonly (float, float)[] BoomCells4 = { (0, 0), (1, 1), (2, 2), (3, 3), (0, 3), (1, 2), (2, 1), (3, 0) };
 
     // A prefab that is one blank block, with a collider of the given size where asked.
     static GameObject Bit(string name, string tag = null, float size = 0)
@@ -112,6 +114,7 @@ public static partial class Scenes
         d.Num = Digits();
         d.OverBlock = OverBlocks();
         Fill(d);
+        d.text_.text = "暂停";
         GameObject p = Go("Player", null, 3, 2);
         Cells(p.transform, null, TankCells);
         Box(p, 3, 3);
@@ -184,8 +187,8 @@ public static partial class Scenes
         Player_tank pt = Add<Player_tank>(pg);
         pt.shoot_ = Go("shoot_", pg.transform, 0, 2).transform;
         Box(pg, 3, 3);
-        pt.player_bull = Add<Player_Bull>(Bit("PlayerBullet", "PlayerBullte", 0.3f));
-        pt.boom_ = Add<boom>(Figure("Explosion", BoomCells));
+        pt.player_bull = Add<Player_Bull>(Bit("PlayerBullet", "PlayerBullte", 1));
+        pt.boom_ = Add<boom>(Figure("Explosion", BoomCells4));
         Fill(pt);
 
         GameObject e = Prefab("Enemy", 0, 0, "Enemy");
@@ -193,7 +196,7 @@ public static partial class Scenes
         Tank_Enemy te = Add<Tank_Enemy>(e);
         te.Shoot_ = Go("Shoot_", e.transform, 0, 2).transform;
         Box(e, 3, 3);
-        te.B = Add<Tank_Bullte>(Bit("EnemyBullet", "Bullte", 0.3f));
+        te.B = Add<Tank_Bullte>(Bit("EnemyBullet", "Bullte", 1));
         e.transform.eulerAngles = new Vector3(0, 0, 180);
 
         GameObject bg = Figure("Boss", (-2, 1), (-1, 1), (0, 1), (1, 1), (2, 1), (-1, 0), (0, 0), (1, 0), (0, -1));
@@ -202,7 +205,7 @@ public static partial class Scenes
         Box(bg, 5, 3);
         Boss boss = Add<Boss>(bg);
         boss.shoot_ = Go("shoot_", bg.transform, 0, -2).transform;
-        boss.bossbull = Add<Boss_bull>(Bit("BossBullet", "BossBullte", 0.3f));
+        boss.bossbull = Add<Boss_bull>(Bit("BossBullet", "BossBullte", 1));
         boss.wall_1 = w1;
         boss.wall_2 = w2;
         boss.wall_3 = w3;
@@ -222,6 +225,7 @@ public static partial class Scenes
         dh.wall_2 = w2;
         dh.wall_3 = w3;
         Fill(dh);
+        dh.AudiText.text = "声音";
 
         Game4_UI ui = Script<Game4_UI>("Game4_UI");
         Add<AudioSource>(ui.gameObject).clip = new AudioClip("over");
@@ -245,6 +249,7 @@ public static partial class Scenes
         d.NumImage = Digits();
         d.OverBlock = OverBlocks();
         Fill(d);
+        d.AudiText.text = "声音";
         var lanes = new[] { (2, 0.8f, 1, "0128"), (4, 0.6f, -1, "1267"), (6, 1f, 1, "0347"), (8, 0.5f, -1, "2348"), (10, 0.7f, 1, "0156") };
         foreach (var (row, step, way, xs) in lanes)
             foreach (char x in xs)
@@ -281,6 +286,7 @@ public static partial class Scenes
         d.snakes = new List<Transform> { head.transform, Cell(null, 4, 4, "player", true, "Body").transform, Cell(null, 4, 3, "player", true, "Body").transform };
         d.OverBlock = OverBlocks();
         Fill(d);
+        d.AudiText.text = "声音";
         Food food = Add<Food>(Cell(null, 6, 12, null, true, "Food"));
         food.snakePrefab = Bit("Body", "player", 1);
         SnakeNUM num = Script<SnakeNUM>("SnakeNUM");

@@ -83,8 +83,8 @@ public static partial class Scenes
         return Go(name, prefabs, x, y, tag);
     }
 
-    // Fills each public field left empty: blank sprites and clips, hidden objects, parts as children (an image
-    // showing the digit 0, as the scenes' digit images do), empty lists.
+    // Fills each public field left empty: blank sprites and clips, hidden panels (an image of a blank sprite named
+    // after the field), parts as children (an image showing the digit 0, as the scenes' digit images do), empty lists.
     static T Fill<T>(T script) where T : Component
     {
         foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -100,6 +100,7 @@ public static partial class Scenes
                 typeof(Component).IsAssignableFrom(t) && t.Assembly == typeof(Sprite).Assembly ? Go(f.Name, script.transform).AddComponent(t) :
                 t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? Activator.CreateInstance(t) : null;
             if (made is Image image) image.sprite = new Sprite("0");
+            if (made is GameObject panel) Add<Image>(panel).sprite = new Sprite(f.Name);
             if (made != null) f.SetValue(script, made);
         }
         return script;

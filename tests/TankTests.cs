@@ -136,4 +136,19 @@ public class TankTests
         Do("key Escape");
         Assert.True(Engine.HasQuit);
     }
+
+    [Fact]
+    public void APlayerBulletFiredHeadOnAtAnEnemyBulletClearsBoth()
+    {
+        for (int i = 0; i < 10; i++)
+        {
+            Game(4);
+            Tank_Bullte b = Object.Instantiate(Home.enemy.GetComponent<Tank_Enemy>().B);
+            b.transform.position = new Vector3(5, 15 + i * 0.08f, 0);
+            b.transform.eulerAngles = new Vector3(0, 0, 180);
+            Do("click Fire", "wait 0.3");
+            Assert.Equal(0, Tagged("Bullte") + Tagged("PlayerBullte"));
+            Assert.Equal(4, PlayerPrefs.GetInt("D_life"));
+        }
+    }
 }
