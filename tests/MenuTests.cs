@@ -62,6 +62,11 @@ public class MenuTests
         Assert.Equal(4, PlayerPrefs.GetInt("D_life"));
         Game(5);
         Assert.Equal(4, PlayerPrefs.GetInt("water_life"));
+        Boot();
+        Do("wait 0.1", "click Next", "click Next", "click Next", "click Down", "click Last");
+        Assert.Equal(1, Number("SpeedImage2", "SpeedImage"));
+        Do("click Start");
+        Assert.Equal(1, PlayerPrefs.GetInt("HitBlockSpeed"));
     }
 
     [Fact]

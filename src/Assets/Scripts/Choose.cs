@@ -109,6 +109,7 @@ public class Choose : MonoBehaviour {
     }
     void ChooseGame()
     {
+        Speed = 1;
         S_Image.sprite = L_Image2;
         Game1.SetActive(false);
         Game2.SetActive(false);
@@ -134,6 +135,7 @@ public class Choose : MonoBehaviour {
                 NextImage.GetComponent<Image>().sprite = ZM[GameID - 1];
                 Game3.SetActive(true);
                 SpeedImage.sprite = NUM[1];
+                SpeedImage2.sprite = NUM[0];
                 PlayerPrefs.SetInt("HitBlock", 4);
                 PlayerPrefs.SetInt("HitBlockScore", 0);
                 break;

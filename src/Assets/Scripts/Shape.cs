@@ -189,6 +189,7 @@ public class Shape : MonoBehaviour
         }
         else if (Data.Instance.Score >= 99000 && !isSpri)
         {
+            steptTime = 0.2f;
             Data.Instance.Speed = 99f;
             spri.SetActive(true);
             isSpri = true;

@@ -82,7 +82,7 @@ public class Game4_UI : MonoBehaviour
 
                 OverBlock[index].color = new Color32(255, 255, 255, 255);
                 index += 1;
-                if (index == 199)
+                if (index > 199)
                 {
                     SceneManager.LoadScene(1);
                 }

@@ -50,9 +50,14 @@ public class Player_Bull : MonoBehaviour
         }
     }
 
+    private bool isClear;
     private void Bullte_Clear()
     {
-        Data_home.Instance.Bullte_Num -= 1;
+        if (!isClear)
+        {
+            isClear = true;
+            Data_home.Instance.Bullte_Num -= 1;
+        }
         Destroy(gameObject);
     }
 }

@@ -81,6 +81,7 @@ public class Data3 : MonoBehaviour
             {
                 Time60 =90f;
                 PlayerPrefs.SetInt("HitBlockSpeed", PlayerPrefs.GetInt("HitBlockSpeed") + 1);
+                time1=1f-(PlayerPrefs.GetInt("HitBlockSpeed")*0.1f);
                 SetSpeed();
             }
         }
@@ -115,7 +116,7 @@ public class Data3 : MonoBehaviour
                     }
                     OverBlock[index].color = new Color32(255, 255, 255, 255);
                     index++;
-                    if(index==199)
+                    if(index>199)
                     {
                         SceneManager.LoadScene(1);     
                     }

@@ -44,8 +44,8 @@ public class Food : MonoBehaviour
     {
         if (collision.gameObject.tag == "player")
         {
-            int w = Random.Range(0, 9);
-            int h = Random.Range(0, 19);
+            int w = Random.Range(0, 10);
+            int h = Random.Range(0, 20);
 
             transform.position = new Vector3(w, h, 0);
         }
@@ -53,8 +53,8 @@ public class Food : MonoBehaviour
        
         if (collision.gameObject.tag == "player")
         {
-            int w = Random.Range(0, 9);
-            int h = Random.Range(0, 19);
+            int w = Random.Range(0, 10);
+            int h = Random.Range(0, 20);
 
             transform.position = new Vector3(w, h, 0);
 

@@ -87,7 +87,7 @@ public class Data_water : MonoBehaviour
                     OverBlock[index].color = new Color32(255, 255, 255, 255);
                     index++;
 
-                    if (index == 199)
+                    if (index > 199)
                     {
 
                         SceneManager.LoadScene(1);
