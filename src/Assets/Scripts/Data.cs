@@ -130,7 +130,7 @@ public class Data : MonoBehaviour
 
     private void ShowScore(int score)
     {
-        if (ScoreLenth(score) == 0)
+        if (ScoreLength(score) == 0)
         {
             gewei.sprite = Num[0];
             shiwei.sprite = Num[0];
@@ -138,29 +138,29 @@ public class Data : MonoBehaviour
             qianwei.sprite = Num[0];
             wanwei.sprite = Num[0];
         }
-        else if (ScoreLenth(score) == 1)
+        else if (ScoreLength(score) == 1)
         {
             gewei.sprite = Num[score];
         }
-        else if (ScoreLenth(score) == 2)
+        else if (ScoreLength(score) == 2)
         {
             gewei.sprite = Num[score % 10];
             shiwei.sprite = Num[score / 10 % 10];
         }
-        else if (ScoreLenth(score) == 3)
+        else if (ScoreLength(score) == 3)
         {
             gewei.sprite = Num[score % 10];
             shiwei.sprite = Num[score / 10 % 10];
             baiwei.sprite = Num[score / 100 % 10];
         }
-        else if (ScoreLenth(score) == 4)
+        else if (ScoreLength(score) == 4)
         {
             gewei.sprite = Num[score % 10];
             shiwei.sprite = Num[score / 10 % 10];
             baiwei.sprite = Num[score / 100 % 10];
             qianwei.sprite = Num[score / 1000 % 10];
         }
-        else if (ScoreLenth(score) == 5)
+        else if (ScoreLength(score) == 5)
         {
             gewei.sprite = Num[score % 10];
             shiwei.sprite = Num[score / 10 % 10];
@@ -180,7 +180,7 @@ public class Data : MonoBehaviour
 
     private void ShowMaxScore(int maxscore)
     {
-        if (ScoreLenth(maxscore) == 0)
+        if (ScoreLength(maxscore) == 0)
         {
             Maxgewei.sprite = Num[0];
             Maxshiwei.sprite = Num[0];
@@ -188,29 +188,29 @@ public class Data : MonoBehaviour
             Maxqianwei.sprite = Num[0];
             Maxwanwei.sprite = Num[0];
         }
-        else if (ScoreLenth(maxscore) == 1)
+        else if (ScoreLength(maxscore) == 1)
         {
             Maxgewei.sprite = Num[maxscore];
         }
-        else if (ScoreLenth(maxscore) == 2)
+        else if (ScoreLength(maxscore) == 2)
         {
             Maxgewei.sprite = Num[maxscore % 10];
             Maxshiwei.sprite = Num[maxscore / 10 % 10];
         }
-        else if (ScoreLenth(maxscore) == 3)
+        else if (ScoreLength(maxscore) == 3)
         {
             Maxgewei.sprite = Num[maxscore % 10];
             Maxshiwei.sprite = Num[maxscore / 10 % 10];
             Maxbaiwei.sprite = Num[maxscore / 100 % 10];
         }
-        else if (ScoreLenth(maxscore) == 4)
+        else if (ScoreLength(maxscore) == 4)
         {
             Maxgewei.sprite = Num[maxscore % 10];
             Maxshiwei.sprite = Num[maxscore / 10 % 10];
             Maxbaiwei.sprite = Num[maxscore / 100 % 10];
             Maxqianwei.sprite = Num[maxscore / 1000 % 10];
         }
-        else if (ScoreLenth(maxscore) == 5)
+        else if (ScoreLength(maxscore) == 5)
         {
             Maxgewei.sprite = Num[maxscore % 10];
             Maxshiwei.sprite = Num[maxscore / 10 % 10];
@@ -228,7 +228,7 @@ public class Data : MonoBehaviour
         }
     }
 
-    private int ScoreLenth(int len)
+    private int ScoreLength(int len)
     {
         if (len > 99999)
             return 6;

@@ -5,22 +5,20 @@ public class Shape : MonoBehaviour
 {
     public GameObject spri;
     private bool isSpri;
-    private Transform A;
+    private Transform pivot;
     private Ctrl ctrl;
 	
     private bool isStop;
     private float timer;
-    private float steptTime = 1f;
+    private float stepTime = 1f;
 
     private bool isSpeedUp;
 
     private GameManager gamemanager;
 
-    private float ttt;
-
     private void Awake()
     {
-        A = transform.Find("A");
+        pivot = transform.Find("A");
     }
 
     // Use this for initialization
@@ -28,30 +26,22 @@ public class Shape : MonoBehaviour
     {
         SetSpeed();
 
-        GameObject tr = GameObject.Find("UI/Game_UI/Control/Left");
-        Button bt = tr.GetComponent<Button>();
-        bt.onClick.AddListener(delegate ()
+        GameObject.Find("UI/Game_UI/Control/Left").GetComponent<Button>().onClick.AddListener(delegate ()
         {
             Move_Left();
         });
 
-        GameObject tr_ = GameObject.Find("UI/Game_UI/Control/Right");
-        Button bt_ = tr_.GetComponent<Button>();
-        bt_.onClick.AddListener(delegate ()
+        GameObject.Find("UI/Game_UI/Control/Right").GetComponent<Button>().onClick.AddListener(delegate ()
         {
             Move_Right();
         });
 
-        GameObject tr1 = GameObject.Find("UI/Game_UI/Control/Up");
-        Button bt1 = tr1.GetComponent<Button>();
-        bt1.onClick.AddListener(delegate ()
+        GameObject.Find("UI/Game_UI/Control/Up").GetComponent<Button>().onClick.AddListener(delegate ()
         {
             Move_Up();
         });
 
-        GameObject tr2 = GameObject.Find("UI/Game_UI/Control/Rotate");
-        Button bt2 = tr2.GetComponent<Button>();
-        bt2.onClick.AddListener(delegate ()
+        GameObject.Find("UI/Game_UI/Control/Rotate").GetComponent<Button>().onClick.AddListener(delegate ()
         {
             Rotate();
         });
@@ -61,17 +51,17 @@ public class Shape : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float ttt = Data.Instance.PushTime;
+        float pushTime = Data.Instance.PushTime;
         switch(Data.Instance.Butt_ID)
         {
             case 3:
-                if (ttt > 0.15f)
+                if (pushTime > 0.15f)
                 {
                     Move_Left();
                 }
                 break;
             case 4:
-                if (ttt > 0.15f)
+                if (pushTime > 0.15f)
                 {
                     Move_Right();
                 }
@@ -83,12 +73,12 @@ public class Shape : MonoBehaviour
             return;
         }
         timer += Time.deltaTime;
-        if (Data.Instance.isDowning == false && timer > steptTime)
+        if (Data.Instance.isDowning == false && timer > stepTime)
         {
             timer = 0f;
             Fall();
         }
-        if (Data.Instance.isDowning == true && timer > steptTime / 15f)
+        if (Data.Instance.isDowning == true && timer > stepTime / 15f)
         {
             timer = 0f;
             Fall();
@@ -149,54 +139,54 @@ public class Shape : MonoBehaviour
     {
         if(Data.Instance.Score < 1000)
         {
-            steptTime = 1f;
+            stepTime = 1f;
             Data.Instance.Speed = 1f;
         }
         else if (Data.Instance.Score >= 1000 && Data.Instance.Score < 2000)
         {
-            steptTime = 0.9f;
+            stepTime = 0.9f;
             Data.Instance.Speed = 2f;
         }
         else if (Data.Instance.Score >= 2000 && Data.Instance.Score < 3000)
         {
-            steptTime = 0.8f;
+            stepTime = 0.8f;
             Data.Instance.Speed = 3f;
         }
         else if (Data.Instance.Score >= 3000 && Data.Instance.Score < 4000)
         {
-            steptTime = 0.7f;
+            stepTime = 0.7f;
             Data.Instance.Speed = 4f;
         }
         else if (Data.Instance.Score >= 4000 && Data.Instance.Score < 5000)
         {
-            steptTime = 0.6f;
+            stepTime = 0.6f;
             Data.Instance.Speed = 5f;
         }
         else if (Data.Instance.Score >= 5000 && Data.Instance.Score < 6000)
         {
-            steptTime = 0.5f;
+            stepTime = 0.5f;
             Data.Instance.Speed = 6f;
         }
         else if (Data.Instance.Score >= 6000 && Data.Instance.Score < 7000)
         {
-            steptTime = 0.4f;
+            stepTime = 0.4f;
             Data.Instance.Speed = 7f;
         }
         else if (Data.Instance.Score >= 7000 && Data.Instance.Score < 8000)
         {
-            steptTime = 0.3f;
+            stepTime = 0.3f;
             Data.Instance.Speed = 8f;
         }
         else if (Data.Instance.Score >= 99000 && !isSpri)
         {
-            steptTime = 0.2f;
+            stepTime = 0.2f;
             Data.Instance.Speed = 99f;
             spri.SetActive(true);
             isSpri = true;
         }
         else
         {
-            steptTime = 0.2f;
+            stepTime = 0.2f;
             Data.Instance.Speed = Data.Instance.Score / 1000;
         }
     }
@@ -219,18 +209,18 @@ public class Shape : MonoBehaviour
 
     private void Move_Up()
     {
-        if (!isSpeedUp && !gamemanager.GetComponent<GameManager>().IsPause)
+        if (!isSpeedUp && !gamemanager.IsPause)
         {
-            steptTime = 0.01f;
+            stepTime = 0.01f;
             isSpeedUp = true;
         }
     }
 
     private void Move_Down()
     {
-        if (!isSpeedUp && !gamemanager.GetComponent<GameManager>().IsPause)
+        if (!isSpeedUp && !gamemanager.IsPause)
         {
-            steptTime /= 15;
+            stepTime /= 15;
             isSpeedUp = true;
         }
     }
@@ -271,10 +261,10 @@ public class Shape : MonoBehaviour
     {
         if (!isStop)
         {
-            transform.RotateAround(A.position, Vector3.forward, -90f);
+            transform.RotateAround(pivot.position, Vector3.forward, -90f);
             if (!ctrl.model.CanUse(transform))
             {
-                transform.RotateAround(A.position, Vector3.forward, 90f);
+                transform.RotateAround(pivot.position, Vector3.forward, 90f);
             }
         }
     }

@@ -41,8 +41,8 @@ public class Ctrl : MonoBehaviour {
 
         }
 
-        MenuState fm = GetComponentInChildren<MenuState>();
-        fsm.SetCurrentState(fm);
+        MenuState menuState = GetComponentInChildren<MenuState>();
+        fsm.SetCurrentState(menuState);
 
     }
 }

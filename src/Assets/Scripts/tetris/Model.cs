@@ -33,7 +33,7 @@ public class Model : MonoBehaviour
             Vector2 pos = block.position.Round();
 
             //能否放置方块
-            if (!isInsidMap(pos))
+            if (!isInsideMap(pos))
                 return false;
 
             if (map[(int)pos.x, (int)pos.y] != null)
@@ -43,7 +43,7 @@ public class Model : MonoBehaviour
     }
 
     //出界判断
-    private bool isInsidMap(Vector2 pos)
+    private bool isInsideMap(Vector2 pos)
     {
         return pos.x >= 0 && pos.x < Max_Columns && pos.y >= 0;
     }
