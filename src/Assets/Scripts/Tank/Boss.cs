@@ -6,7 +6,7 @@ public class Boss : MonoBehaviour
     public Boss_bull bossbull;
     private int bossHP;
 
-    private int boosID = 0;
+    private int bossID = 0;
     public GameObject wall_1;
     public GameObject wall_2;
     public GameObject wall_3;
@@ -14,15 +14,15 @@ public class Boss : MonoBehaviour
     void Start()
     {
         bossHP = 20;
-        boosID = Data_home.Instance.BossNum;
+        bossID = Data_home.Instance.BossNum;
         Data_home.Instance.BossNum++;
-        if (boosID == 2)
+        if (bossID == 2)
         {
             Data_home.Instance.BossNum = 0;
         }
     }
     private float timer = 0.8f;
-    private int Dri_ = 1;
+    private int direction = 1;
     // Update is called once per frame
     void Update()
     {
@@ -32,23 +32,22 @@ public class Boss : MonoBehaviour
                     if (timer < 0)
                     {
                         timer = 0.8f;
-                                Vector3 temppp = this.transform.position;
-                                if (temppp.x > 5)
+                                if (this.transform.position.x > 5)
                                 {
-                                    Dri_ = -1;
+                                    direction = -1;
                                 }
                                 if (this.transform.position.x < 4)
                                 {
-                                    Dri_ = 1;
+                                    direction = 1;
                                 }
-                                this.transform.position += new Vector3(Dri_, 0, 0);
+                                this.transform.position += new Vector3(direction, 0, 0);
 
                                 int s = Random.Range(0, 3);
                                 if (s == 0)
                                 {
-                                    Boss_bull t = Instantiate(bossbull);
-                                    t.transform.position = shoot_.position;
-                                    t.transform.rotation = this.transform.rotation;
+                                    Boss_bull bullet = Instantiate(bossbull);
+                                    bullet.transform.position = shoot_.position;
+                                    bullet.transform.rotation = this.transform.rotation;
 
                                 }
 
@@ -73,16 +72,16 @@ public class Boss : MonoBehaviour
             Data_home.Instance.isBOSS = false;
             GameObject.Find("Player").transform.position = new UnityEngine.Vector3(5, 9, 0);
             Data_home.Instance.SetEnemyPos(GameObject.Find("Player").transform);
-            switch (boosID)
+            switch (bossID)
             {
                 case 0:
-                    GameObject wallObject1 = Instantiate(wall_1);
+                    Instantiate(wall_1);
                     break;
                 case 1:
-                    GameObject wallObject2 = Instantiate(wall_2);
+                    Instantiate(wall_2);
                     break;
                 case 2:
-                    GameObject wallObject3 = Instantiate(wall_3);
+                    Instantiate(wall_3);
                     break;
                 default:
                     break;

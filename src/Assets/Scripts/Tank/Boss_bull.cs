@@ -25,8 +25,7 @@ public class Boss_bull : MonoBehaviour
 
     private void Bullte_Move()
     {
-        Vector3 moveDir = -transform.up;
-        this.transform.position += moveDir * Time.deltaTime * 20;
+        this.transform.position += -transform.up * Time.deltaTime * 20;
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {

@@ -20,7 +20,7 @@ public class Data_home : MonoBehaviour
     public Transform player;   //玩家坦克的父物体
     public bool isBOSS;
     public Transform forexsple;  //临时属性
-    int for_;  //确定坦克的随机生成点
+    int spawnPoint;  //确定坦克的随机生成点
     public Boss bossprefab;  // boss预制体克隆
 
     private float CreatEnemyTimer = 0.5f;     //设置坦克生成的速度
@@ -114,7 +114,7 @@ public class Data_home : MonoBehaviour
         }
     }
 
-    float tttt = 0.5f;
+    float respawnTimer = 0.5f;
     private void LateUpdate()
     {
         //不产生boss调用
@@ -126,10 +126,10 @@ public class Data_home : MonoBehaviour
                 {
                     if (ShanDie)
                     {
-                        tttt -= Time.deltaTime;
-                        if (tttt <= 0)
+                        respawnTimer -= Time.deltaTime;
+                        if (respawnTimer <= 0)
                         {
-                            tttt = 0.5f;
+                            respawnTimer = 0.5f;
                             ShanDie = false;
                             StartCreatEnemy();
 
@@ -151,7 +151,7 @@ public class Data_home : MonoBehaviour
     {
         ScoreQ += 1;
         isBOSS = true;
-        Boss boss = Instantiate(bossprefab);
+        Instantiate(bossprefab);
         CleraEnemyPos(player);
         player.eulerAngles = new Vector3(0, 0, 0);
         player.position = new Vector3(4, 1, 0);
@@ -182,8 +182,8 @@ public class Data_home : MonoBehaviour
     {
         if (EnemyTankNum > 0)
         {
-            for_ = Random.Range(0, 4);
-            if (for_ == 0)
+            spawnPoint = Random.Range(0, 4);
+            if (spawnPoint == 0)
             {
                 forexsple.position = new Vector3(0, 0, 0);
                 if (isCanUse(forexsple))
@@ -197,10 +197,10 @@ public class Data_home : MonoBehaviour
                 }
                 else
                 {
-                    for_ += 1;
+                    spawnPoint += 1;
                 }
             }
-            else if (for_ == 1)
+            else if (spawnPoint == 1)
             {
                 forexsple.position = new Vector3(7, 0, 0);
                 if (isCanUse(forexsple))
@@ -214,10 +214,10 @@ public class Data_home : MonoBehaviour
                 }
                 else
                 {
-                    for_ += 1;
+                    spawnPoint += 1;
                 }
             }
-            else if (for_ == 2)
+            else if (spawnPoint == 2)
             {
                 forexsple.position = new Vector3(0, 17, 0);
                 if (isCanUse(forexsple))
@@ -231,10 +231,10 @@ public class Data_home : MonoBehaviour
                 }
                 else
                 {
-                    for_ += 1;
+                    spawnPoint += 1;
                 }
             }
-            else if (for_ == 3)
+            else if (spawnPoint == 3)
             {
                 forexsple.position = new Vector3(7, 17, 0);
                 if (isCanUse(forexsple))
@@ -248,7 +248,7 @@ public class Data_home : MonoBehaviour
                 }
                 else
                 {
-                    for_ = 0;
+                    spawnPoint = 0;
                 }
             }
         }

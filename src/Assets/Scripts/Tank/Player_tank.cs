@@ -10,8 +10,8 @@ public class Player_tank : MonoBehaviour
     public boom boom_;   //boom爆炸预制体
     public GameObject shan;  //被围攻是会出现的闪烁
     private float shanTimer;
-    bool isbool;
-    float ttt = 0.6f;
+    bool isInjured;
+    float injuredTimer = 0.6f;
     private void Start()
     {
 
@@ -57,8 +57,7 @@ public class Player_tank : MonoBehaviour
                             {
                                 movetimer = 0;
                                 transform.position += new Vector3(-1, 0, 0);
-                                Vector3 pos1 = transform.position;
-                                if (pos1.x < 1)
+                                if (transform.position.x < 1)
                                 {
                                     transform.position += new Vector3(1, 0, 0);
                                 }
@@ -81,13 +80,13 @@ public class Player_tank : MonoBehaviour
             }
         }
 
-        if (isbool)
+        if (isInjured)
         {
-            ttt -= Time.deltaTime;
-            if (ttt <= 0)
+            injuredTimer -= Time.deltaTime;
+            if (injuredTimer <= 0)
             {
-                ttt = 0.6f;
-                isbool = false;
+                injuredTimer = 0.6f;
+                isInjured = false;
                 //关卡场景所有坦克消失
                 Data_home.Instance.ShanDie = true;
             }
@@ -98,8 +97,7 @@ public class Player_tank : MonoBehaviour
     {
         Data_home.Instance.CleraEnemyPos(transform);
         Vector3 pos = transform.position;
-        Vector3 up = transform.up;
-        transform.position += up;
+        transform.position += transform.up;
         if (!Data_home.Instance.isCanUse(transform))
         {
             transform.position = pos;
@@ -186,10 +184,10 @@ public class Player_tank : MonoBehaviour
 
     public void BeInjured()
     {
-        isbool = true;
-        int a = PlayerPrefs.GetInt("D_life");
-        boom aa = Instantiate(boom_);
-        if ((a - 1) == 0)
+        isInjured = true;
+        int life = PlayerPrefs.GetInt("D_life");
+        Instantiate(boom_);
+        if ((life - 1) == 0)
         {
             if (PlayerPrefs.GetInt("isDele_AD") == 0)
             {
@@ -199,7 +197,7 @@ public class Player_tank : MonoBehaviour
         }
         else
         {
-            PlayerPrefs.SetInt("D_life", (a - 1));
+            PlayerPrefs.SetInt("D_life", (life - 1));
         }
     }
 

@@ -17,9 +17,7 @@ public class Tank_Bullte : MonoBehaviour
     }
     private void Bullte_Move()
     {
-        Vector3 up = transform.up;
-
-        transform.position += up * Time.deltaTime * 20;
+        transform.position += transform.up * Time.deltaTime * 20;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)

@@ -6,11 +6,11 @@ public class Tank_Button : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
 {
     public int ID;
     public Sprite down, up;
-    AudioSource A;
+    AudioSource audioSource;
     int i;
     private void Start()
     {
-        A=GetComponent<AudioSource>();
+        audioSource=GetComponent<AudioSource>();
     }
     private void Update()
     {
@@ -30,7 +30,7 @@ public class Tank_Button : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
             }
             if (PlayerPrefs.GetInt("PlayerIsMute") == 0)
             {
-                A.Play();
+                audioSource.Play();
             }
         }
 

@@ -40,30 +40,28 @@ public class Tank_Enemy : MonoBehaviour
 
     private void MoveAndRotate()      //控制移动和旋转
     {
-        int Temp = Random.Range(1, 10);
-        if (Temp == 1|| Temp == 2)
+        int action = Random.Range(1, 10);
+        if (action == 1|| action == 2)
         {
             Data_home.Instance.CleraEnemyPos(transform);
             //移动
             Vector3 pos = transform.position;
-            Vector3 up = transform.up;
-
-            transform.position += up;
+            transform.position += transform.up;
             if (!Data_home.Instance.isCanUse(transform))
             {
                 transform.position = pos;
             }
             Data_home.Instance.SetEnemyPos(transform);
         }
-        else if (Temp == 3 || Temp == 4)
+        else if (action == 3 || action == 4)
         {
             //旋转
             Data_home.Instance.CleraEnemyPos(transform);
-            int paceTemp = Random.Range(0, 4);
-            transform.Rotate(new Vector3(0, 0, paceTemp * 90));
+            int turns = Random.Range(0, 4);
+            transform.Rotate(new Vector3(0, 0, turns * 90));
             if (!Data_home.Instance.isCanUse(transform))
             {
-                transform.Rotate(new Vector3(0, 0, paceTemp * -90));
+                transform.Rotate(new Vector3(0, 0, turns * -90));
             }
             Data_home.Instance.SetEnemyPos(transform);
         }
@@ -71,9 +69,9 @@ public class Tank_Enemy : MonoBehaviour
         {
             if (Data_home.Instance.isHaveMap(Shoot_.position))
             {
-                Tank_Bullte B_ = Instantiate(B);
-                B_.transform.position = Shoot_.position;
-                B_.transform.rotation = Shoot_.rotation;
+                Tank_Bullte bullet = Instantiate(B);
+                bullet.transform.position = Shoot_.position;
+                bullet.transform.rotation = Shoot_.rotation;
             }
 
         }

@@ -6,23 +6,23 @@ public class boom : MonoBehaviour
     void Start()
     {
         Data_home.Instance.isPause = true;
-        Vector3 towww = GameObject.Find("Player").transform.position;
-        if (towww.x >= 8 && towww.y < 18)
+        Vector3 playerPos = GameObject.Find("Player").transform.position;
+        if (playerPos.x >= 8 && playerPos.y < 18)
         {
-            this.transform.position = towww - new Vector3(2, 1, 0);
+            this.transform.position = playerPos - new Vector3(2, 1, 0);
 
         }
-        else if (towww.x < 8 && towww.y >= 18)
+        else if (playerPos.x < 8 && playerPos.y >= 18)
         {
-            this.transform.position = towww - new Vector3(1, 2, 0);
+            this.transform.position = playerPos - new Vector3(1, 2, 0);
         }
-        else if (towww.x >= 8 && towww.y >= 18)
+        else if (playerPos.x >= 8 && playerPos.y >= 18)
         {
-            this.transform.position = towww - new Vector3(2, 2, 0);
+            this.transform.position = playerPos - new Vector3(2, 2, 0);
         }
         else
         {
-            this.transform.position = towww - new Vector3(1, 1, 0);
+            this.transform.position = playerPos - new Vector3(1, 1, 0);
         }
 
     }
