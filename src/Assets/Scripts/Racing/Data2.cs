@@ -102,7 +102,7 @@ public class Data2 : MonoBehaviour
         {
             SpeedUpTime = 60 + Speed * 20;
             Speed++;
-            CleraWall();
+            ClearWall();
             ShowSpeed();
             SpeedUP();
         }
@@ -164,7 +164,7 @@ public class Data2 : MonoBehaviour
             }
         }
     }
-    private void CleraWall()
+    private void ClearWall()
     {
         SpeedUP();
         for (int i = 0; i < listwall.Count; i++)
@@ -344,7 +344,6 @@ public class Data2 : MonoBehaviour
     /// </summary>
     int ReadSpeed()
     {
-        int i = PlayerPrefs.GetInt("StarSpeed");
-        return i;
+        return PlayerPrefs.GetInt("StarSpeed");
     }
 }

@@ -8,15 +8,15 @@ public class Enemy : MonoBehaviour
         Data2.Instance.listwall.Add(this.gameObject);
     }
 
-    bool OnOff = false;
+    bool spawnedNext = false;
     void Update()
     {
-        if(transform.position.y==7f&&(!OnOff))
+        if(transform.position.y==7f&&(!spawnedNext))
         {
-            OnOff = true;
+            spawnedNext = true;
             Data2.Instance.CreatEnemy_();
         }
-        if (transform.position.y == -3f&& OnOff == true)
+        if (transform.position.y == -3f&& spawnedNext == true)
         {
             Data2.Instance.listwall.Remove(this.gameObject);
             Destroy(this.gameObject);

@@ -37,8 +37,7 @@ public class Player : MonoBehaviour
         {
             Time.timeScale = 1f;
             Data2.Instance.GameOver = true;
-            Vector3 pos = this.transform.position;
-            Instantiate(dieimage, pos + new Vector3(-0.5f, -0.5f,0), dieimage.transform.rotation);
+            Instantiate(dieimage, this.transform.position + new Vector3(-0.5f, -0.5f,0), dieimage.transform.rotation);
             Data2.Instance.AudioZhuangChe();
             Destroy(this.gameObject);
         }
