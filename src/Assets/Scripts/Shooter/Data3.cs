@@ -137,8 +137,8 @@ public class Data3 : MonoBehaviour
     {
         for (int i = 0; i<10; i++)
         {
-            int index=Random.Range(0, 2);
-            if (index == 1)
+            int roll=Random.Range(0, 2);
+            if (roll == 1)
             {
                 GameObject tempBlock = Instantiate(this.Block, new Vector3(i, 19, 0), this.transform.rotation);
                 tempBlock.transform.SetParent(Parent);

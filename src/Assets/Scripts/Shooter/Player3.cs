@@ -4,7 +4,7 @@ public class Player3 : MonoBehaviour
 {
    
     public GameObject Bull;
-    private int PlayerType;
+    private int direction;
     float time = 0.05f;
     // Start is called before the first frame update
     void Start()
@@ -24,16 +24,16 @@ public class Player3 : MonoBehaviour
 
     public void MoveLeft()
     {
-        PlayerType = -1;
+        direction = -1;
     }
 
     public void MoveRight()
     {
-        PlayerType = 1;
+        direction = 1;
     }
     public void Stop()
     {
-        PlayerType = 0;
+        direction = 0;
     
     }
 
@@ -52,7 +52,7 @@ public class Player3 : MonoBehaviour
                     tempBull.transform.position = this.transform.position;                   
                 }
                 time = 0.05f;
-                transform.position += new Vector3(PlayerType, 0, 0);
+                transform.position += new Vector3(direction, 0, 0);
                 if (transform.position.x <= 0)
                 {
                     transform.position = new Vector3(0, 0, 0);
