@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class Anim : MonoBehaviour {
     float time = 0;
-    int A;
+    int manAlpha;
     public Animation star1;
     public Animation star2;
     public Animation star3;
@@ -22,12 +22,12 @@ public class Anim : MonoBehaviour {
     public Image star_2;
     public Image star_3;
     public Image star_4;
-    int B;
+    int heartPlays;
 
-    int C;
-    int D = 251;
-    int E;
-    int F;
+    int titleAlpha;
+    int starAlpha = 251;
+    int ringAlpha;
+    int womanAlpha;
     // Use this for initialization
     void Start () {
 
@@ -40,52 +40,52 @@ public class Anim : MonoBehaviour {
       
         if (time > 0.8f)
         {
-            A++;
-            if (A < 255)
+            manAlpha++;
+            if (manAlpha < 255)
             {
-                man.color = new Color32(255, 255, 255, (byte)A);
+                man.color = new Color32(255, 255, 255, (byte)manAlpha);
             }
             if (time >= 3)
             {
-                if (F < 255)
+                if (womanAlpha < 255)
                 {
-                    F++;
-                    woman.color = new Color32(255, 255, 255, (byte)F);
+                    womanAlpha++;
+                    woman.color = new Color32(255, 255, 255, (byte)womanAlpha);
                 }
             }
             if (time >= 7)
             {
-                if (E < 255)
+                if (ringAlpha < 255)
                 {
-                    E++;
-                    ring.color = new Color32(255, 255, 255, (byte)E);
+                    ringAlpha++;
+                    ring.color = new Color32(255, 255, 255, (byte)ringAlpha);
                 }
             }
 
             if (time > 8.5f)
             {
-                if (B == 0)
+                if (heartPlays == 0)
                 {
-                    B++;
+                    heartPlays++;
                     hart.SetActive(true);
                     hart.GetComponent<Animation>().Play();
                 }
             }
             
             if (time > 10)
-            { if (C < 255)
+            { if (titleAlpha < 255)
                 {
-                    C++;
-                    title.color = new Color32(255, 255, 255, (byte)C);
+                    titleAlpha++;
+                    title.color = new Color32(255, 255, 255, (byte)titleAlpha);
                 }
             }
-            if (D > 0)
+            if (starAlpha > 0)
             {
-                D--;
-                star_1.color = new Color32(255, 255, 255, (byte)D);
-                    star_2.color = new Color32(255, 255, 255, (byte)D);
-                    star_3.color = new Color32(255, 255, 255, (byte)D);
-                    star_4.color = new Color32(255, 255, 255, (byte)D);
+                starAlpha--;
+                star_1.color = new Color32(255, 255, 255, (byte)starAlpha);
+                    star_2.color = new Color32(255, 255, 255, (byte)starAlpha);
+                    star_3.color = new Color32(255, 255, 255, (byte)starAlpha);
+                    star_4.color = new Color32(255, 255, 255, (byte)starAlpha);
             }
         }
     }

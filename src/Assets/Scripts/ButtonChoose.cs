@@ -4,10 +4,10 @@ using UnityEngine.EventSystems;
 public class ButtonChoose : MonoBehaviour,IPointerDownHandler,IPointerUpHandler {
     public Sprite down;
     public Sprite up;
-    AudioSource A;
+    AudioSource audioSource;
     // Use this for initialization
     void Start () {
-        A = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
 	
 	// Update is called once per frame
@@ -19,7 +19,7 @@ public class ButtonChoose : MonoBehaviour,IPointerDownHandler,IPointerUpHandler 
         GetComponent<Image>().sprite = down;
         if (PlayerPrefs.GetInt("PlayerIsMute")==0)
         {
-            A.Play();
+            audioSource.Play();
         }
        
     }

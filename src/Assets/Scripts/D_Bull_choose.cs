@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class D_Bull_choose : MonoBehaviour {
     public GameObject bom;
-    float t = 0.4f;
+    float timer = 0.4f;
     // Use this for initialization
     void Start () {
 	}
@@ -11,10 +11,10 @@ public class D_Bull_choose : MonoBehaviour {
 	void Update () {
         if (bom.activeSelf)
         {
-            t -= Time.deltaTime;
-            if (t<=0)
+            timer -= Time.deltaTime;
+            if (timer<=0)
             {
-                t = 0.4f;
+                timer = 0.4f;
                 bom.SetActive(false); }
         }
 	}

@@ -6,7 +6,7 @@ public class choose_snake : MonoBehaviour {
     public List<Transform> snake;
     Vector3 headPos;
     float timer = 0.5f;
-    Vector3 Dri = new Vector3(0, 1, 0);
+    Vector3 direction = new Vector3(0, 1, 0);
     // Use this for initialization
     void Start () {
         headPos = snake[0].position;
@@ -19,7 +19,7 @@ public class choose_snake : MonoBehaviour {
         if (timer <= 0)
         {
             timer = 0.5f;
-            snake[0].position += Dri;
+            snake[0].position += direction;
 
             for (int i = 18; i > 1; i--)
             {
@@ -35,20 +35,20 @@ public class choose_snake : MonoBehaviour {
     {
         if (snake[0].position== new Vector3(2, 9, 0))
         {
-            Dri = new Vector3(1, 0, 0);
+            direction = new Vector3(1, 0, 0);
         }
         if (snake[0].position == new Vector3(7, 9, 0))
         {
-            Dri =new Vector3(0,-1,0);
+            direction =new Vector3(0,-1,0);
         }
         if (snake[0].position == new Vector3(7, 3, 0))
         {
-            Dri = new Vector3(-1, 0, 0);
+            direction = new Vector3(-1, 0, 0);
            
         }
         if (snake[0].position == new Vector3(2, 3, 0))
         {
-            Dri = new Vector3(0, 1, 0);
+            direction = new Vector3(0, 1, 0);
         }
     }
 }

@@ -7,12 +7,12 @@ public class Snake_Button : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
     public int buttonID = 0;
 
 
-    AudioSource A;
+    AudioSource audioSource;
 
     // Start is called before the first frame update
     void Start()
     {
-        A = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -66,7 +66,7 @@ public class Snake_Button : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
 
         if (PlayerPrefs.GetInt("PlayerIsMute") == 0)
         {
-            A.Play();
+            audioSource.Play();
         }
     }
 

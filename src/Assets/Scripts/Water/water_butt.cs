@@ -9,10 +9,10 @@ public class water_butt : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     public Sprite up;
 
     //声音
-    private AudioSource A;
+    private AudioSource audioSource;
     void Start()
     {
-        A = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -28,7 +28,7 @@ public class water_butt : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
         if (PlayerPrefs.GetInt("PlayerIsMute") == 0)
         {
-            A.Play();
+            audioSource.Play();
         }
     }
 
