@@ -109,7 +109,7 @@ public class Shape : MonoBehaviour
             }
             if (Data.Instance.D_ID == 1)
             {
-                GameObject.Find("Main Camera").GetComponent<came_>().dddd();
+                GameObject.Find("Main Camera").GetComponent<came_>().Shake();
             }
             tempPos.y += 1f;
             transform.position = tempPos;

@@ -18,7 +18,7 @@ public class came_ : MonoBehaviour {
     void Start () {
 		
 	}
-	public void dddd()
+	public void Shake()
     {
         GetComponent<Animation>().Play();
     }
