@@ -42,8 +42,8 @@ public class Boss : MonoBehaviour
                                 }
                                 this.transform.position += new Vector3(direction, 0, 0);
 
-                                int s = Random.Range(0, 3);
-                                if (s == 0)
+                                int roll = Random.Range(0, 3);
+                                if (roll == 0)
                                 {
                                     Boss_bull bullet = Instantiate(bossbull);
                                     bullet.transform.position = shoot_.position;
